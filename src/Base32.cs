@@ -89,7 +89,7 @@ namespace RalmeRex
             }
 
             // remove coding padding
-            base32string = base32string.Replace(DASHCHAR.ToString(), "").Replace(FILLCHAR.ToString(), "");
+            base32string = base32string.ToUpper().Replace(DASHCHAR.ToString(), "").Replace(FILLCHAR.ToString(), "");
 
             // Partial trailing bits are dropped. For example, 2 characters give 10 bits, which is
             // 1 byte.
