@@ -88,15 +88,15 @@ namespace RalmeRex
                 return null;
             }
 
+            base32string = base32string.ToUpper();
+
             // remove coding padding
-            base32string = base32string.ToUpper().Replace(DASHCHAR.ToString(), "").Replace(FILLCHAR.ToString(), "");
+            base32string = base32string.Replace(DASHCHAR.ToString(), "").Replace(FILLCHAR.ToString(), "");
 
             // Partial trailing bits are dropped. For example, 2 characters give 10 bits, which is
             // 1 byte.
             int bytesLen = ((base32string.Length * 5) / 8);
             byte[] bytes = new byte[bytesLen];
-
-            base32string = base32string.ToUpper();
 
             // Fewer than two characters cannot form a byte, so the method returns null rather than
             // an empty array.
