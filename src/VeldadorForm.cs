@@ -261,15 +261,14 @@ namespace RalmeRex
             // The result arrives in webService_ActivateLicenseCompleted, not here. The handler is
             // attached on a new service instance for each click, so repeated clicks start
             // independent requests.
-            webService.ActivateLicenseAsync((int)_productId, encryptedData);
+            webService.ActivateLicenseAsync(_productId, encryptedData);
         }
 
         void webService_ActivateLicenseCompleted(object sender, RalmeRex.VeldadorWebService.ActivateLicenseCompletedEventArgs e)
         {
-            VoidHandler del = new VoidHandler(_FinishActivation);
             // The completion event may be raised off the UI thread. BeginInvoke marshals the
             // result back to the form thread before any controls are touched.
-            BeginInvoke(del, e.Result, e.activationKey);
+            BeginInvoke(new VoidHandler(_FinishActivation), e.Result, e.activationKey);
         }
 
         delegate void VoidHandler(VeldadorWebService.ActivateLicenseResults result, byte[] activationKey);
