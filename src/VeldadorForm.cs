@@ -268,10 +268,10 @@ namespace RalmeRex
         {
             // The completion event may be raised off the UI thread. BeginInvoke marshals the
             // result back to the form thread before any controls are touched.
-            BeginInvoke(new VoidHandler(_FinishActivation), e.Result, e.activationKey);
+            BeginInvoke(new FinishActivationHandler(_FinishActivation), e.Result, e.activationKey);
         }
 
-        delegate void VoidHandler(VeldadorWebService.ActivateLicenseResults result, byte[] activationKey);
+        delegate void FinishActivationHandler(VeldadorWebService.ActivateLicenseResults result, byte[] activationKey);
 
         /// <summary>
         /// Shared by the web path and the manual path. A server Success is not enough: the key must
