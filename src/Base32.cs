@@ -113,11 +113,10 @@ namespace RalmeRex
 
             int buffer = VALIDCHARS.IndexOf(base32string[0]) | (VALIDCHARS.IndexOf(base32string[1]) << 5);
 
-            int nextInByteIndex;
             // buffer already holds 10 bits from the first two characters. Characters are appended
             // above the existing bits until at least 8 are available for the next byte.
             int nextInByteBufferOffset = 10;
-            nextInByteIndex = 2;
+            int nextInByteIndex = 2;
 
             for (int i = 0; i < bytes.Length; i++)
             {
